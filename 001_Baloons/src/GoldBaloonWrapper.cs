@@ -1,0 +1,36 @@
+using System;
+using System.Windows.Controls;
+using System.Windows;
+using Baloons.Baloons;
+
+namespace Baloons
+{
+    public class GoldBaloonWrapper : BaloonWrapper
+    {
+        private Random rand;
+        private double baloonScaleX;
+        private double baloonScaleY;
+
+        public GoldBaloonWrapper(Canvas cnvParent, Point initialLocation) : base(cnvParent, initialLocation)
+        {
+            rand = new Random();
+            // The upper bound is exclusive, so the scale runs from 0.3 to 0.7.
+            var scale = rand.Next(3, 8);
+            baloonScaleX = ((GoldBaloon)_ucSpriteUC).scaleSprite.ScaleX = scale / 10.0;
+            baloonScaleY = ((GoldBaloon)_ucSpriteUC).scaleSprite.ScaleY = scale / 10.0;
+        }
+
+        public override void CalculateSize()
+        {
+            // The stored scale is applied to the unscaled layout size. For example, a height of 80
+            // at 0.4 gives 32.
+            _size = new Size((double)_ucSpriteUC.GetValue(FrameworkElement.ActualWidthProperty) * baloonScaleX,
+                (double)_ucSpriteUC.GetValue(FrameworkElement.ActualHeightProperty) * baloonScaleY);
+        }
+
+        public override UserControl CreateSpriteUC()
+        {
+            return new GoldBaloon();
+        }
+    }
+}
