@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using OSPhysicsFramework;
-using Baloons.Baloons;
 
 namespace Baloons
 {
