@@ -6,13 +6,12 @@ namespace Baloons
 {
     public class BlueBaloonWrapper : BaloonWrapper
     {
-        private Random rand;
+        private static Random rand = new Random();
         private double baloonScaleX;
         private double baloonScaleY;
 
         public BlueBaloonWrapper(Canvas cnvParent, Point initialLocation) : base(cnvParent, initialLocation)
          {
-             rand = new Random();
              // Next's upper bound is exclusive, so the scale is 3 to 7, giving 0.3 to 0.7.
              var scale = rand.Next(3, 8);
              // The scale is kept in a field because CalculateSize needs it later.

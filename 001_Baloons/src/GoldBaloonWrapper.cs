@@ -6,13 +6,12 @@ namespace Baloons
 {
     public class GoldBaloonWrapper : BaloonWrapper
     {
-        private Random rand;
+        private static Random rand = new Random();
         private double baloonScaleX;
         private double baloonScaleY;
 
         public GoldBaloonWrapper(Canvas cnvParent, Point initialLocation) : base(cnvParent, initialLocation)
         {
-            rand = new Random();
             // The upper bound is exclusive, so the scale runs from 0.3 to 0.7.
             var scale = rand.Next(3, 8);
             baloonScaleX = ((GoldBaloon)_ucSpriteUC).scaleSprite.ScaleX = scale / 10.0;

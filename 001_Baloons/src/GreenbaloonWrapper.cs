@@ -6,13 +6,12 @@ namespace Baloons
 {
     public class GreenBaloonWrapper : BaloonWrapper
     {
-        private Random rand;
+        private static Random rand = new Random();
         private double baloonScaleX;
         private double baloonScaleY;
 
         public GreenBaloonWrapper(Canvas cnvParent, Point initialLocation) : base(cnvParent, initialLocation)
         {
-            rand = new Random();
             // The upper bound is exclusive, so the scale is 3 to 6, giving 0.3 to 0.6. This is
             // smaller than the other colours.
             var scale = rand.Next(3, 7);

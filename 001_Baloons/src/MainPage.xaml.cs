@@ -33,6 +33,8 @@ namespace Baloons
         private Point _mouseLocation;
         private List<ArrowWrapper> _arrows;
         private List<BaloonWrapper> _baloons;
+        // One shared generator: clock-seeded ones made in the same tick repeat their values.
+        private Random _random = new Random();
 
         #region constructor, eventhandlers
         public MainPage()
@@ -123,7 +125,7 @@ namespace Baloons
         private void _gameTimer_Tick(object sender, EventArgs e)
         {
             tickCount++;
-            Random r = new Random();
+            Random r = _random;
             // Spawning at X = LayoutRoot.Width places the balloon at the right edge, and Y stays
             // inside the band the bow can reach.
             CreateBaloon(LayoutRoot, new Point(LayoutRoot.Width, r.Next(55, 380)));         
@@ -168,7 +170,7 @@ namespace Baloons
                 firstLevelTimer.Tick -= new EventHandler(SecondLevelTimer_Tick);
                 return;
             }
-            Random r = new Random();
+            Random r = _random;
             CreateBaloon(LayoutRoot, new Point(LayoutRoot.Width, r.Next(55, 380)));
         }
 
@@ -186,7 +188,7 @@ namespace Baloons
                 secondLevelTimer.Tick -= new EventHandler(SecondLevelTimer_Tick);
                 return;
             }
-            Random r = new Random();
+            Random r = _random;
 
             CreateBaloon(LayoutRoot, new Point(LayoutRoot.Width, r.Next(75, 380)));
         }
@@ -205,7 +207,7 @@ namespace Baloons
                 thirdLevelTimer.Tick -= new EventHandler(ThirdLevelTimer_Tick);
                 return;
             }
-            Random r = new Random();
+            Random r = _random;
             CreateBaloon(LayoutRoot, new Point(LayoutRoot.Width, r.Next(65, 380)));            
         }
         
@@ -223,7 +225,7 @@ namespace Baloons
                 fourthLevelTimer.Tick -= new EventHandler(FourthLevelTimer_Tick);
                 return;
             }
-            Random r = new Random();
+            Random r = _random;
             CreateBaloon(LayoutRoot, new Point(LayoutRoot.Width, r.Next(75, 380)));            
         }
 
@@ -241,7 +243,7 @@ namespace Baloons
         private void CreateBaloon(Canvas cnvParent, Point initialLocation)
         {
             BaloonWrapper baloon;
-            Random r = new Random();
+            Random r = _random;
             // Random.Next(3) returns 0, 1 or 2.
             switch (r.Next(3))
             {                
@@ -401,6 +403,7 @@ namespace Baloons
             // Detaching the render handler freezes play until StartGame attaches it again.
             CompositionTarget.Rendering -= new EventHandler(RenderFrame);
             LayoutRoot.MouseLeftButtonDown -= new MouseButtonEventHandler(Shoot);
+            MouseMove -= new MouseEventHandler(Bow_MouseMove);
             KeyUp -= new KeyEventHandler(MainPage_KeyUp);            
             ShowGameOverMenu();
         }
