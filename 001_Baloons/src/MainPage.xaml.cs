@@ -40,7 +40,7 @@ namespace Baloons
         public MainPage()
         {
             InitializeComponent();
-            // The clip is stopped when it ends so the next Play() in CheckCollissions starts it
+            // The clip is stopped when it ends so the next Play() in CheckCollisions starts it
             // from the beginning rather than from its end position.
             BaloonExplosion.MediaEnded += new RoutedEventHandler(baloonsExplosion_MediaEnded);
             _arrows = new List<ArrowWrapper>();
@@ -147,7 +147,7 @@ namespace Baloons
                 }
                 if (tickCount == 30) //30sec
                 {
-                    AddFourthLevelTImer();
+                    AddFourthLevelTimer();
                 }
             }
         }
@@ -211,7 +211,7 @@ namespace Baloons
             CreateBaloon(LayoutRoot, new Point(LayoutRoot.Width, r.Next(65, 380)));            
         }
         
-        private void AddFourthLevelTImer()
+        private void AddFourthLevelTimer()
         {
             fourthLevelTimer.Interval = new TimeSpan(0, 0, 0, 2);
             fourthLevelTimer.Tick += new EventHandler(FourthLevelTimer_Tick);
@@ -284,7 +284,7 @@ namespace Baloons
             _arrows.Add(arrow);
         }
 
-        private void CheckCollissions()
+        private void CheckCollisions()
         {
             for (int i = 0; i < _arrows.Count; i++)
             {
@@ -354,7 +354,7 @@ namespace Baloons
                 // Collisions are resolved before the bounds checks, so an arrow that hits a
                 // balloon during this frame is removed before it can be counted as a miss. The
                 // same applies to a hit balloon reaching the edge.
-                CheckCollissions();
+                CheckCollisions();
                 // EndGame clears both lists, so if a balloon ends the game here, CheckArrowsBounds
                 // finds nothing left to check.
                 CheckBaloonsBounds();

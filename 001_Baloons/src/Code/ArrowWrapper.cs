@@ -19,7 +19,7 @@ namespace Baloons.Code
              return new Arrow();
         }
 
-        public ArrowWrapper(Canvas cnvParet, Point initialLocation) : base(cnvParet, initialLocation)
+        public ArrowWrapper(Canvas cnvParent, Point initialLocation) : base(cnvParent, initialLocation)
         {
             isCheckCollisions = true;
         }
