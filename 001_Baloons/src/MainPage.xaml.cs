@@ -85,9 +85,6 @@ namespace Baloons
                 _mouseLocation.Y = 390;
             }
             Bow.SetValue(Canvas.TopProperty, _mouseLocation.Y);
-            // Arrows start 39 px below the bow's top edge; Shoot and MainPage_KeyUp use the same
-            // offset.
-            Point arrowTail = new Point(5, _mouseLocation.Y + 39);
         }
         #endregion
 
@@ -125,10 +122,9 @@ namespace Baloons
         private void _gameTimer_Tick(object sender, EventArgs e)
         {
             tickCount++;
-            Random r = _random;
             // Spawning at X = LayoutRoot.Width places the balloon at the right edge, and Y stays
             // inside the band the bow can reach.
-            CreateBaloon(LayoutRoot, new Point(LayoutRoot.Width, r.Next(55, 380)));         
+            CreateBaloon(LayoutRoot, new Point(LayoutRoot.Width, _random.Next(55, 380)));         
             if (!this.isGameOver){
                 // Because the base timer ticks every second, tickCount equals elapsed seconds.
                 // Extra spawners join at 8, 15, 22 and 30 seconds, each adding its own stream of
@@ -170,8 +166,7 @@ namespace Baloons
                 firstLevelTimer.Tick -= new EventHandler(SecondLevelTimer_Tick);
                 return;
             }
-            Random r = _random;
-            CreateBaloon(LayoutRoot, new Point(LayoutRoot.Width, r.Next(55, 380)));
+            CreateBaloon(LayoutRoot, new Point(LayoutRoot.Width, _random.Next(55, 380)));
         }
 
         private void AddSecondLevelTimer()
@@ -188,9 +183,8 @@ namespace Baloons
                 secondLevelTimer.Tick -= new EventHandler(SecondLevelTimer_Tick);
                 return;
             }
-            Random r = _random;
 
-            CreateBaloon(LayoutRoot, new Point(LayoutRoot.Width, r.Next(75, 380)));
+            CreateBaloon(LayoutRoot, new Point(LayoutRoot.Width, _random.Next(75, 380)));
         }
 
         private void AddThirdLevelTimer()
@@ -207,8 +201,7 @@ namespace Baloons
                 thirdLevelTimer.Tick -= new EventHandler(ThirdLevelTimer_Tick);
                 return;
             }
-            Random r = _random;
-            CreateBaloon(LayoutRoot, new Point(LayoutRoot.Width, r.Next(65, 380)));            
+            CreateBaloon(LayoutRoot, new Point(LayoutRoot.Width, _random.Next(65, 380)));            
         }
         
         private void AddFourthLevelTimer()
@@ -225,8 +218,7 @@ namespace Baloons
                 fourthLevelTimer.Tick -= new EventHandler(FourthLevelTimer_Tick);
                 return;
             }
-            Random r = _random;
-            CreateBaloon(LayoutRoot, new Point(LayoutRoot.Width, r.Next(75, 380)));            
+            CreateBaloon(LayoutRoot, new Point(LayoutRoot.Width, _random.Next(75, 380)));            
         }
 
         private void MainPage_KeyUp(Object sender, KeyEventArgs e)
@@ -243,31 +235,30 @@ namespace Baloons
         private void CreateBaloon(Canvas cnvParent, Point initialLocation)
         {
             BaloonWrapper baloon;
-            Random r = _random;
             // Random.Next(3) returns 0, 1 or 2.
-            switch (r.Next(3))
+            switch (_random.Next(3))
             {                
                 case 0:
                     baloon = new BlueBaloonWrapper(cnvParent, initialLocation);
                     // Random.Next has an exclusive upper bound, so balloons move left at 100 to
                     // 199 px/s and drift vertically at -80 to 79 px/s.
-                    baloon.speed = new Point(-r.Next(100, 200), r.Next(-80, 80));
+                    baloon.speed = new Point(-_random.Next(100, 200), _random.Next(-80, 80));
                     break;
                 case 1:
                     baloon = new GreenBaloonWrapper(cnvParent, initialLocation);
-                    baloon.speed = new Point(-r.Next(100, 200), r.Next(-80, 80));
+                    baloon.speed = new Point(-_random.Next(100, 200), _random.Next(-80, 80));
                     break;
                 case 2:
                     baloon = new GoldBaloonWrapper(cnvParent, initialLocation);
-                    baloon.speed = new Point(-r.Next(100, 200), r.Next(-80, 80));
+                    baloon.speed = new Point(-_random.Next(100, 200), _random.Next(-80, 80));
                     break;
                 case 3:
                     baloon = new VioletBaloonWrapper(cnvParent, initialLocation);
-                    baloon.speed = new Point(-r.Next(100, 200), r.Next(-80, 80));
+                    baloon.speed = new Point(-_random.Next(100, 200), _random.Next(-80, 80));
                     break;
                 default:
                     baloon = new GreenBaloonWrapper(cnvParent, initialLocation);
-                    baloon.speed = new Point(-r.Next(100, 200), r.Next(-80, 80));
+                    baloon.speed = new Point(-_random.Next(100, 200), _random.Next(-80, 80));
                     break;
             }
             this._baloons.Add(baloon);
